@@ -1,0 +1,61 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[System.Serializable]
+public class tivtiva : MonoBehaviour
+{
+	public int masa;
+	private float dro;
+	private Vector3 pozicia;
+	private Quaternion poziciar;
+	private bool chartva;
+	private bool chavardnili;
+	public tivtiva()
+	{
+		this.chartva = false;
+		this.chavardnili = false;
+	}
+
+	public void FixedUpdate()
+	{
+		if (chartva)
+		{
+			this.dro += Time.deltaTime;
+			if (this.dro >= 0.1)
+			{
+				if (!(RuntimeServices.ToBool(((Component)this).gameObject.GetComponent(typeof(Rigidbody)))))
+				{
+					((Component)this).gameObject.AddComponent(typeof(Rigidbody));
+					((Component)this).gameObject.rigidbody.mass = masa;
+					RuntimeServices.SetProperty(((Component)this).gameObject.GetComponent("Floater"), "enabled", true);
+				}
+				this.dro = 0;
+				this.chartva = false;
+				this.chavardnili = true;
+			}
+		}
+		if (GameControl.sikvdili && ((Component)this).gameObject.transform.position != this.pozicia && this.pozicia != Vector3.zero)
+		{
+			((Component)this).gameObject.transform.rotation = this.poziciar;
+			((Component)this).gameObject.transform.position = this.pozicia;
+			RuntimeServices.SetProperty(((Component)this).gameObject.GetComponent("Floater"), "enabled", false);
+			UnityEngine.MonoBehaviour.Destroy(((Component)this).rigidbody);
+			this.chavardnili = false;
+		}
+	}
+
+	public void OnCollisionEnter(Collision obieqti)
+	{
+		if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(obieqti.gameObject, "tag"), "burti"))
+		{
+			this.chartva = true;
+		}
+	}
+
+	public void Main()
+	{
+		this.pozicia = ((Component)this).gameObject.transform.position;
+		this.poziciar = ((Component)this).gameObject.transform.rotation;
+	}
+}

@@ -1,0 +1,60 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class washla : MonoBehaviour
+{
+	private int xpozicia;
+	public GUIText profil;
+	public GUISkin gSkin;
+	public GUIText warning;
+	public GUIText slectedprofile;
+	public washla()
+	{
+	}
+
+	public void OnGUI()
+	{
+		GUI.depth = 2;
+		if (gSkin)
+		{
+			GUI.skin = gSkin;
+		}
+		else
+		{
+			Debug.Log("StartMenuGUI : GUI Skin object missing!");
+		}
+		GUI.Label(new Rect(xpozicia + 190, ((float)Screen.height) - Screen.height * 0.58f, 170, 30), "ARE YOU SURE?", "sure");
+		if (GUI.Button(new Rect(xpozicia + 190, ((float)Screen.height) - Screen.height * 0.517f, 80, 40), "Yes"))
+		{
+			System.IO.StreamReader stream = new System.IO.StreamReader((("saves/" + chooseprofile.mnishvneloba)) + ".qoqi");
+			string prof = stream.ReadLine();
+			stream.Close();
+			if(prof == profil.text)
+			{
+				System.IO.StreamWriter profileWriter = new System.IO.StreamWriter("saves/profile.qoqi");
+				profileWriter.WriteLine("Profile is not choosen");
+				profileWriter.Close();
+			}
+			System.IO.StreamWriter filer = new System.IO.StreamWriter((("saves/" + chooseprofile.mnishvneloba)) + ".qoqi");
+			filer.WriteLine("Empty");
+			filer.WriteLine(0);
+			filer.WriteLine(0);
+			filer.WriteLine(0);
+			filer.Close();
+			UnityRuntimeServices.Invoke(((Component)this).GetComponent(typeof(chooseprofile)), "Start", new object[0], typeof(MonoBehaviour));
+			((Behaviour)this).enabled = false;
+			((Behaviour)this.slectedprofile).enabled = false;
+		}
+		if (GUI.Button(new Rect(xpozicia + 280, ((float)Screen.height) - Screen.height * 0.517f, 80, 40), "No"))
+		{
+			((Behaviour)this).enabled = false;
+		}
+	}
+
+	public void Main()
+	{
+		xpozicia = (Screen.width/2 - 85);
+	}
+}
