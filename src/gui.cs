@@ -33,31 +33,31 @@ public class gui : UnityEngine.MonoBehaviour
 
 	public virtual void shenaxva()
 	{
-		System.IO.StreamReader reader = new System.IO.StreamReader("saves/sloti1.cyvinix");
+		System.IO.StreamReader reader = new System.IO.StreamReader("saves/sloti1.qoqi");
 		string saxeli = reader.ReadLine();
 		string qula = reader.ReadLine();
 		string dro = reader.ReadLine();
 		string level = reader.ReadLine();
 		reader.Close();
-		System.IO.StreamReader reader1 = new System.IO.StreamReader("saves/sloti2.cyvinix");
+		System.IO.StreamReader reader1 = new System.IO.StreamReader("saves/sloti2.qoqi");
 		string saxeli1 = reader1.ReadLine();
 		string qula1 = reader1.ReadLine();
 		string dro1 = reader1.ReadLine();
 		string level1 = reader1.ReadLine();
 		reader1.Close();
-		System.IO.StreamReader reader2 = new System.IO.StreamReader("saves/sloti3.cyvinix");
+		System.IO.StreamReader reader2 = new System.IO.StreamReader("saves/sloti3.qoqi");
 		string saxeli2 = reader2.ReadLine();
 		string qula2 = reader2.ReadLine();
 		string dro2 = reader2.ReadLine();
 		string level2 = reader2.ReadLine();
 		reader2.Close();
-		System.IO.StreamReader reader3 = new System.IO.StreamReader("saves/sloti4.cyvinix");
+		System.IO.StreamReader reader3 = new System.IO.StreamReader("saves/sloti4.qoqi");
 		string saxeli3 = reader3.ReadLine();
 		string qula3 = reader3.ReadLine();
 		string dro3 = reader3.ReadLine();
 		string level3 = reader3.ReadLine();
 		reader3.Close();
-		System.IO.StreamReader reader4 = new System.IO.StreamReader("saves/sloti5.cyvinix");
+		System.IO.StreamReader reader4 = new System.IO.StreamReader("saves/sloti5.qoqi");
 		string saxeli4 = reader4.ReadLine();
 		string qula4 = reader4.ReadLine();
 		string dro4 = reader4.ReadLine();
@@ -65,7 +65,7 @@ public class gui : UnityEngine.MonoBehaviour
 		reader4.Close();
 		if (saxeli == this.profili.text && !(checked(UnityEngine.Application.loadedLevel - 1) < System.Int32.Parse(level)))
 		{
-			System.IO.StreamWriter writer = new System.IO.StreamWriter("saves/sloti1.cyvinix");
+			System.IO.StreamWriter writer = new System.IO.StreamWriter("saves/sloti1.qoqi");
 			writer.WriteLine(this.profili.text);
 			writer.WriteLine(checked(System.Int32.Parse(qula) + System.Int32.Parse(this.kristalebi.text)));
 			writer.WriteLine(System.Single.Parse(dro) + System.Single.Parse(this.drotextura.text));
@@ -75,7 +75,7 @@ public class gui : UnityEngine.MonoBehaviour
 
 		if (saxeli1 == this.profili.text && !(checked(UnityEngine.Application.loadedLevel - 1) < System.Int32.Parse(level1)))
 		{
-			System.IO.StreamWriter writer1 = new System.IO.StreamWriter("saves/sloti2.cyvinix");
+			System.IO.StreamWriter writer1 = new System.IO.StreamWriter("saves/sloti2.qoqi");
 			writer1.WriteLine(this.profili.text);
 			writer1.WriteLine(checked(System.Int32.Parse(qula1) + System.Int32.Parse(this.kristalebi.text)));
 			writer1.WriteLine(System.Single.Parse(dro1) + System.Single.Parse(this.drotextura.text));
@@ -85,7 +85,7 @@ public class gui : UnityEngine.MonoBehaviour
 
 		if (saxeli2 == this.profili.text && !(checked(UnityEngine.Application.loadedLevel - 1) < System.Int32.Parse(level2)))
 		{
-			System.IO.StreamWriter writer2 = new System.IO.StreamWriter("saves/sloti3.cyvinix");
+			System.IO.StreamWriter writer2 = new System.IO.StreamWriter("saves/sloti3.qoqi");
 			writer2.WriteLine(this.profili.text);
 			writer2.WriteLine(checked(System.Int32.Parse(qula2) + System.Int32.Parse(this.kristalebi.text)));
 			writer2.WriteLine(System.Single.Parse(dro2) + System.Single.Parse(this.drotextura.text));
@@ -95,7 +95,7 @@ public class gui : UnityEngine.MonoBehaviour
 
 		if (saxeli3 == this.profili.text && !(checked(UnityEngine.Application.loadedLevel - 1) < System.Int32.Parse(level3)))
 		{
-			System.IO.StreamWriter writer3 = new System.IO.StreamWriter("saves/sloti4.cyvinix");
+			System.IO.StreamWriter writer3 = new System.IO.StreamWriter("saves/sloti4.qoqi");
 			writer3.WriteLine(this.profili.text);
 			writer3.WriteLine(checked(System.Int32.Parse(qula3) + System.Int32.Parse(this.kristalebi.text)));
 			writer3.WriteLine(System.Single.Parse(dro3) + System.Single.Parse(this.drotextura.text));
@@ -105,7 +105,7 @@ public class gui : UnityEngine.MonoBehaviour
 
 		if (saxeli4 == this.profili.text && !(checked(UnityEngine.Application.loadedLevel - 1) < System.Int32.Parse(level4)))
 		{
-			System.IO.StreamWriter writer4 = new System.IO.StreamWriter("saves/sloti5.cyvinix");
+			System.IO.StreamWriter writer4 = new System.IO.StreamWriter("saves/sloti5.qoqi");
 			writer4.WriteLine(this.profili.text);
 			writer4.WriteLine(checked(System.Int32.Parse(qula4) + System.Int32.Parse(this.kristalebi.text)));
 			writer4.WriteLine(System.Single.Parse(dro4) + System.Single.Parse(this.drotextura.text));

@@ -23,7 +23,7 @@ public class highscores : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		System.IO.StreamReader reader = new System.IO.StreamReader("saves/sloti1.cyvinix");
+		System.IO.StreamReader reader = new System.IO.StreamReader("saves/sloti1.qoqi");
 		string saxeli = reader.ReadLine();
 		string qula = reader.ReadLine();
 		string dro = reader.ReadLine();
@@ -31,7 +31,7 @@ public class highscores : UnityEngine.MonoBehaviour
 		this.saxelebismasivi[0] = saxeli;
 		this.qulebismasivi[0] = qula;
 		this.droismasivi[0] = dro;
-		System.IO.StreamReader reader1 = new System.IO.StreamReader("saves/sloti2.cyvinix");
+		System.IO.StreamReader reader1 = new System.IO.StreamReader("saves/sloti2.qoqi");
 		string saxeli1 = reader1.ReadLine();
 		string qula1 = reader1.ReadLine();
 		string dro1 = reader1.ReadLine();
@@ -39,7 +39,7 @@ public class highscores : UnityEngine.MonoBehaviour
 		this.saxelebismasivi[1] = saxeli1;
 		this.qulebismasivi[1] = qula1;
 		this.droismasivi[1] = dro1;
-		System.IO.StreamReader reader2 = new System.IO.StreamReader("saves/sloti3.cyvinix");
+		System.IO.StreamReader reader2 = new System.IO.StreamReader("saves/sloti3.qoqi");
 		string saxeli2 = reader2.ReadLine();
 		string qula2 = reader2.ReadLine();
 		string dro2 = reader2.ReadLine();
@@ -47,7 +47,7 @@ public class highscores : UnityEngine.MonoBehaviour
 		this.saxelebismasivi[2] = saxeli2;
 		this.qulebismasivi[2] = qula2;
 		this.droismasivi[2] = dro2;
-		System.IO.StreamReader reader3 = new System.IO.StreamReader("saves/sloti4.cyvinix");
+		System.IO.StreamReader reader3 = new System.IO.StreamReader("saves/sloti4.qoqi");
 		string saxeli3 = reader3.ReadLine();
 		string qula3 = reader3.ReadLine();
 		string dro3 = reader3.ReadLine();
@@ -55,7 +55,7 @@ public class highscores : UnityEngine.MonoBehaviour
 		this.saxelebismasivi[3] = saxeli3;
 		this.qulebismasivi[3] = qula3;
 		this.droismasivi[3] = dro3;
-		System.IO.StreamReader reader4 = new System.IO.StreamReader("saves/sloti5.cyvinix");
+		System.IO.StreamReader reader4 = new System.IO.StreamReader("saves/sloti5.qoqi");
 		string saxeli4 = reader4.ReadLine();
 		string qula4 = reader4.ReadLine();
 		string dro4 = reader4.ReadLine();

@@ -50,3 +50,5 @@ public class keycombination : UnityEngine.MonoBehaviour
 		this.paroli.Push("h");
 	}
 }
+
+public delegate bool KeyDownQuery(string name);

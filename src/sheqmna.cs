@@ -58,7 +58,7 @@ public class sheqmna : MonoBehaviour
 			}
 			else
 			{
-				chacera(chooseprofile.mnishvneloba);
+				chacera(chooseprofile.selectedSlot);
 				UnityRuntimeServices.Invoke(((Component)this).GetComponent(typeof(chooseprofile)), "Start", new object[0], typeof(MonoBehaviour));
 				((Behaviour)this).enabled = false;
 				((Behaviour)this.warning).enabled = false;
@@ -74,7 +74,7 @@ public class sheqmna : MonoBehaviour
 	}
 	public void chacera(string mnishvneloba)
 	{
-		System.IO.StreamWriter file = new System.IO.StreamWriter((("saves/" + chooseprofile.mnishvneloba)) + ".qoqi");
+		System.IO.StreamWriter file = new System.IO.StreamWriter((("saves/" + chooseprofile.selectedSlot)) + ".qoqi");
 		file.WriteLine(this.stringToEdit);
 		file.WriteLine(0);
 		file.WriteLine(0);

@@ -35,7 +35,7 @@ public class tivtiva : MonoBehaviour
 				this.chavardnili = true;
 			}
 		}
-		if (GameControl.sikvdili && ((Component)this).gameObject.transform.position != this.pozicia && this.pozicia != Vector3.zero)
+		if (GameControl.deathPending && ((Component)this).gameObject.transform.position != this.pozicia && this.pozicia != Vector3.zero)
 		{
 			((Component)this).gameObject.transform.rotation = this.poziciar;
 			((Component)this).gameObject.transform.position = this.pozicia;

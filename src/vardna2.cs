@@ -34,7 +34,7 @@ public class vardna2 : MonoBehaviour
 				this.chavardnili = true;
 			}
 		}
-		if (GameControl.sikvdili && ((Component)this).gameObject.transform.position != this.pozicia && this.pozicia != Vector3.zero)
+		if (GameControl.deathPending && ((Component)this).gameObject.transform.position != this.pozicia && this.pozicia != Vector3.zero)
 		{
 			((Component)this).gameObject.transform.rotation = this.poziciar;
 			((Component)this).gameObject.transform.position = this.pozicia;

@@ -28,7 +28,7 @@ public class washla : MonoBehaviour
 		GUI.Label(new Rect(xpozicia + 190, ((float)Screen.height) - Screen.height * 0.58f, 170, 30), "ARE YOU SURE?", "sure");
 		if (GUI.Button(new Rect(xpozicia + 190, ((float)Screen.height) - Screen.height * 0.517f, 80, 40), "Yes"))
 		{
-			System.IO.StreamReader stream = new System.IO.StreamReader((("saves/" + chooseprofile.mnishvneloba)) + ".qoqi");
+			System.IO.StreamReader stream = new System.IO.StreamReader((("saves/" + chooseprofile.selectedSlot)) + ".qoqi");
 			string prof = stream.ReadLine();
 			stream.Close();
 			if(prof == profil.text)
@@ -37,7 +37,7 @@ public class washla : MonoBehaviour
 				profileWriter.WriteLine("Profile is not choosen");
 				profileWriter.Close();
 			}
-			System.IO.StreamWriter filer = new System.IO.StreamWriter((("saves/" + chooseprofile.mnishvneloba)) + ".qoqi");
+			System.IO.StreamWriter filer = new System.IO.StreamWriter((("saves/" + chooseprofile.selectedSlot)) + ".qoqi");
 			filer.WriteLine("Empty");
 			filer.WriteLine(0);
 			filer.WriteLine(0);
