@@ -63,7 +63,7 @@ namespace UnityEngine
             GUI.drawn.Clear();
             foreach (var b in Behaviours(false)) { b.started = true; Send(b, "Start"); }
             foreach (var b in Behaviours(true)) Send(b, "FixedUpdate");
-            foreach (var r in objects.SelectMany(g => g.components.OfType<Rigidbody>()).ToList()) r.Step(Time.deltaTime);
+            foreach (var r in objects.SelectMany(g => g.GetComponents<Rigidbody>()).ToList()) r.Step(Time.deltaTime);
             foreach (var r in repeats.ToList().Where(r => r.due <= Time.time && r.target))
             {
                 r.due += r.rate;
@@ -79,12 +79,12 @@ namespace UnityEngine
         }
 
         static IEnumerable<MonoBehaviour> Behaviours(bool started) =>
-            objects.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>().ToList()).Where(b => b && b.enabled && b.started == started);
+            objects.ToList().SelectMany(g => g.GetComponents<MonoBehaviour>()).Where(b => b && b.enabled && b.started == started);
 
         /// <summary>Calls the message by name on every script of the object, as contacts and the mouse do.</summary>
         public static void SendAll(GameObject g, string message, object argument = null)
         {
-            foreach (var c in g.components.OfType<MonoBehaviour>().ToList()) Send(c, message, argument);
+            foreach (var c in g.GetComponents<MonoBehaviour>()) Send(c, message, argument);
         }
 
         static void Send(Component c, string message, object argument = null)

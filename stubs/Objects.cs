@@ -70,6 +70,7 @@ namespace UnityEngine
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
         public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
         public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
+        public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
 
         public Component AddComponent(Type type)
         {

@@ -1,0 +1,134 @@
+// The host: plays the engine's part for the scripts in src/. It builds the objects that each level index holds, as
+// the scenes would join them (the scene files are not written; textures, skins, clips and prefabs are blank
+// placeholders), then reads one command a line, runs frames of the engine stand-in and prints what the GUI drew,
+// the shown GUITexts and the log. It runs in its build folder, where the build copies saves/.
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+
+public static partial class Host
+{
+    public static void Main()
+    {
+        Directory.SetCurrentDirectory(AppContext.BaseDirectory);
+        Console.WriteLine(Start());
+        string line;
+        while (!Engine.quit && (line = Console.ReadLine()) != null) Console.WriteLine(Do(line));
+    }
+
+    /// <summary>Opens level 0, the splash, and runs its first frame.</summary>
+    public static string Start()
+    {
+        Engine.build = Build;
+        return Do("load 0");
+    }
+
+    /// <summary>Carries out one typed command and reports the frame it ends on.</summary>
+    public static string Do(string line)
+    {
+        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        string rest = string.Join(" ", words.Skip(1)), shown = "";
+        int loads = Engine.loads;
+        switch (words.FirstOrDefault())
+        {
+            case "click":
+                if (words.Length > 2 && int.TryParse(words[^1], out int n)) rest = string.Join(" ", words[1..^1]);
+                else n = 1;
+                GUI.clickIndex = n;
+                if (GUI.drawn.Contains("Button: " + rest)) GUI.click = rest;
+                else if (Find(rest) is GameObject clicked)
+                    foreach (var m in new[] { "OnMouseEnter", "OnMouseDown", "OnMouseUp", "OnMouseExit" }) Engine.SendAll(clicked, m);
+                else return "nothing to click named " + rest;
+                break;
+            case "type":
+                GUI.typed = rest;
+                break;
+            case "key":
+                for (int i = 1; i < words.Length; i++)
+                {
+                    if (i > 1) Engine.Frame();
+                    Press(words[i]);
+                }
+                break;
+            case "hold":
+                Input.axes[words[1]] = float.Parse(words[2]);
+                break;
+            case "touch":
+                if (!(Find(rest) is GameObject other)) return "nothing to touch named " + rest;
+                Touch(other);
+                break;
+            case "fire":
+                Input.mousePosition = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0);
+                Input.buttons.Add("Fire1");
+                break;
+            case "wait":
+                for (int i = (int)Math.Round(float.Parse(words[1]) / Time.deltaTime); i > 1 && !Engine.quit; i--) Engine.Frame();
+                break;
+            case "show":
+                if (!(Find(rest) is GameObject g)) return "nothing to show named " + rest;
+                shown = Show(g);
+                break;
+            case "load":
+                Engine.Load(int.Parse(words[1]));
+                break;
+            case "quit":
+                Application.Quit();
+                break;
+            default:
+                return "commands: click TEXT [N], type TEXT, key NAME..., hold AXIS VALUE, touch NAME, fire X Y, wait SECONDS, show NAME, load N, quit";
+        }
+        Engine.Frame();
+        if (Engine.loads != loads) Engine.Frame();
+        return Report(shown);
+    }
+
+    static void Press(string key)
+    {
+        Input.keys.Add(key);
+        if (key == "space") Input.buttons.Add("Jump");
+    }
+
+    static GameObject Find(string name) => Engine.objects.FirstOrDefault(g => g.name == name);
+
+    /// <summary>The ball meets the object: both get OnTriggerEnter where its collider is a trigger, else
+    /// OnCollisionEnter, and OnCollisionExit a frame later, as the ball rolls on.</summary>
+    static void Touch(GameObject other)
+    {
+        var ball = Find("burti");
+        if (other.collider && other.collider.isTrigger)
+        {
+            Engine.SendAll(ball, "OnTriggerEnter", other.collider);
+            Engine.SendAll(other, "OnTriggerEnter", ball.collider);
+            return;
+        }
+        Engine.SendAll(ball, "OnCollisionEnter", new Collision { gameObject = other });
+        Engine.SendAll(other, "OnCollisionEnter", new Collision { gameObject = ball });
+        Engine.Frame();
+        Engine.SendAll(ball, "OnCollisionExit");
+        Engine.SendAll(other, "OnCollisionExit");
+    }
+
+    static string Show(GameObject g)
+    {
+        var body = g.rigidbody;
+        var texture = g.GetComponent<GUITexture>();
+        var look = g.GetComponent<Renderer>();
+        return string.Format("{0} at {1}{2}{3}; on: {4}\n", g.name, g.transform.position,
+            body ? " velocity " + body.velocity + " spin " + body.angularVelocity + " (Rigidbody)" : " (no Rigidbody)",
+            (texture ? "; texture " + (texture.texture?.name ?? "none") : "") + (look ? "; alpha " + look.material.color.a.ToString("F2") : ""),
+            string.Join(", ", g.GetComponents<MonoBehaviour>().Where(b => b.enabled).Select(b => b.GetType().Name)));
+    }
+
+    static string Report(string shown)
+    {
+        var text = new StringBuilder(shown).Append("level ").Append(Application.loadedLevel).AppendLine();
+        foreach (var d in GUI.drawn) text.Append("  ").AppendLine(d);
+        foreach (var t in Engine.objects.SelectMany(g => g.GetComponents<GUIText>()).Where(t => t.enabled))
+            text.Append("  text ").Append(t.gameObject.name).Append(": ").AppendLine(t.text);
+        foreach (var l in Engine.log) text.Append("  log: ").AppendLine(l);
+        Engine.log.Clear();
+        return text.ToString().TrimEnd();
+    }
+}
