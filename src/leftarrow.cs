@@ -43,7 +43,7 @@ public class leftarrow : UnityEngine.MonoBehaviour
 			if (((UnityEngine.Object)rightarrow.clone))
 			{
 				RuntimeServices.SetProperty(((UnityEngine.Component)rightarrow.clone).GetComponent("bzriala"), "enabled", false);
-				UnityEngine.Object.Destroy(rightarrow.clone);
+				UnityEngine.Object.Destroy(rightarrow.clone.gameObject);
 			}
 
 			((UnityEngine.Component)this).GetComponent<UnityEngine.GUITexture>().texture = this.downtex;
@@ -51,7 +51,7 @@ public class leftarrow : UnityEngine.MonoBehaviour
 			{
 				leftarrow.cashla = true;
 				RuntimeServices.SetProperty(((UnityEngine.Component)leftarrow.clone).GetComponent("bzriala"), "enabled", false);
-				UnityEngine.Object.Destroy(leftarrow.clone);
+				UnityEngine.Object.Destroy(leftarrow.clone.gameObject);
 			}
 			else
 			{

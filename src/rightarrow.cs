@@ -208,7 +208,7 @@ public class rightarrow : MonoBehaviour
             if (leftarrow.clone)
             {
                 ((Behaviour)leftarrow.clone.GetComponent("bzriala")).enabled = false;
-                Destroy(leftarrow.clone);
+                Destroy(leftarrow.clone.gameObject);
             }
 
             guiTexture.texture = downtex;
@@ -217,7 +217,7 @@ public class rightarrow : MonoBehaviour
             {
                 cashla = true;
                 ((Behaviour)clone.GetComponent("bzriala")).enabled = false;
-                Destroy(clone);
+                Destroy(clone.gameObject);
             }
             else
                 cashla = false;
