@@ -29,6 +29,7 @@ public class gui : UnityEngine.MonoBehaviour
 	{
 		RuntimeServices.SetProperty(((UnityEngine.Component)(this)).GetComponent(typeof(pausemenu)), "enabled", false);
 		RuntimeServices.SetProperty(((UnityEngine.Component)(this)).GetComponent(typeof(MouseOrbit)), "enabled", false);
+		this.shenaxva();
 	}
 
 	public virtual void shenaxva()
