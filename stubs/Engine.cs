@@ -23,7 +23,6 @@ namespace UnityEngine
         internal static readonly List<Repeat> repeats = new List<Repeat>();
         /// <summary>The host's builder: fills the empty scene with the objects of a level index.</summary>
         public static Action<int> build;
-        public static int loads;
         public static bool quit;
         internal static int next = -1;
         static List<Component> building;
@@ -34,7 +33,6 @@ namespace UnityEngine
             foreach (var g in objects.ToArray()) Object.Destroy(g);
             repeats.Clear();
             next = -1;
-            loads++;
             Application.loadedLevel = n;
             building = new List<Component>();
             build(n);

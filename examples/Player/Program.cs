@@ -25,19 +25,18 @@ public static partial class Host
         return Do("load 0");
     }
 
-    /// <summary>Carries out one typed command and reports the frame it ends on.</summary>
+    /// <summary>Carries out one typed command, runs its frame and one more (where a level loaded or a script
+    /// was switched on, the new one has drawn by then), and reports what that frame showed.</summary>
     public static string Do(string line)
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string rest = string.Join(" ", words.Skip(1)), shown = "";
-        int loads = Engine.loads;
         switch (words.FirstOrDefault())
         {
             case "click":
                 if (words.Length > 2 && int.TryParse(words[^1], out int n)) rest = string.Join(" ", words[1..^1]);
                 else n = 1;
-                GUI.clickIndex = n;
-                if (GUI.drawn.Contains("Button: " + rest)) GUI.click = rest;
+                if (GUI.drawn.Contains("Button: " + rest)) (GUI.click, GUI.clickIndex) = (rest, n);
                 else if (Find(rest) is GameObject clicked)
                     foreach (var m in new[] { "OnMouseEnter", "OnMouseDown", "OnMouseUp", "OnMouseExit" }) Engine.SendAll(clicked, m);
                 else return "nothing to click named " + rest;
@@ -64,7 +63,7 @@ public static partial class Host
                 Input.buttons.Add("Fire1");
                 break;
             case "wait":
-                for (int i = (int)Math.Round(float.Parse(words[1]) / Time.deltaTime); i > 1 && !Engine.quit; i--) Engine.Frame();
+                for (int i = (int)Math.Round(float.Parse(words[1]) / Time.deltaTime); i > 2 && !Engine.quit; i--) Engine.Frame();
                 break;
             case "show":
                 if (!(Find(rest) is GameObject g)) return "nothing to show named " + rest;
@@ -80,7 +79,7 @@ public static partial class Host
                 return "commands: click TEXT [N], type TEXT, key NAME..., hold AXIS VALUE, touch NAME, fire X Y, wait SECONDS, show NAME, load N, quit";
         }
         Engine.Frame();
-        if (Engine.loads != loads) Engine.Frame();
+        Engine.Frame();
         return Report(shown);
     }
 
