@@ -83,6 +83,8 @@ namespace UnityEngine
             var t = Vector3.Cross(u, v) * 2;
             return v + t * q.w + Vector3.Cross(u, t);
         }
+
+        public override string ToString() => string.Format("({0:F2}, {1:F2}, {2:F2}, {3:F2})", x, y, z, w);
     }
 
     public struct Color

@@ -114,9 +114,12 @@ public static partial class Host
         var body = g.rigidbody;
         var texture = g.GetComponent<GUITexture>();
         var look = g.GetComponent<Renderer>();
-        return string.Format("{0} at {1}{2}{3}; on: {4}\n", g.name, g.transform.position,
+        var sound = g.GetComponent<AudioSource>();
+        return string.Format("{0} at {1} turned {2}{3}{4}{5}{6}; on: {7}\n", g.name, g.transform.position, g.transform.rotation,
             body ? " velocity " + body.velocity + " spin " + body.angularVelocity + " (Rigidbody)" : " (no Rigidbody)",
-            (texture ? "; texture " + (texture.texture?.name ?? "none") : "") + (look ? "; alpha " + look.material.color.a.ToString("F2") : ""),
+            texture ? "; texture " + (texture.texture?.name ?? "none") : "",
+            look ? "; alpha " + look.material.color.a.ToString("F2") : "",
+            sound && sound.isPlaying ? "; playing " + sound.clip.name + " at pitch " + sound.pitch.ToString("F1") : "",
             string.Join(", ", g.GetComponents<MonoBehaviour>().Where(b => b.enabled).Select(b => b.GetType().Name)));
     }
 
