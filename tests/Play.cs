@@ -34,7 +34,7 @@ public abstract class Play : IDisposable
     }
 
     /// <summary>Types the commands into the host and gives what it printed for the last one.</summary>
-    protected static string Do(params string[] commands) => commands.Select(Host.Do).Last();
+    protected static string Do(params string[] commands) => commands.Select(Host.Do).ToArray().Last();
 
     protected static string[] Slot(int n) => File.ReadAllLines($"saves/sloti{n}.qoqi");
 
