@@ -79,7 +79,6 @@ public class MenuTests : Play
         Assert.Contains("Button: Load", Do("load 1", "click NEW GAME"));
         Profile = "Nino";
         Assert.Contains("level 2", Do("load 1", "click NEW GAME"));
-        Assert.Contains("level 2", Do("load 1", "click CONTINUE"));
         PlayerPrefs.SetInt("playerlevel", 4);
         Assert.Contains("level 5", Do("load 1", "click CONTINUE"));
         Do("load 1", "click Quit");

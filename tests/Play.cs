@@ -48,4 +48,11 @@ public abstract class Play : IDisposable
     }
 
     protected static GameObject Find(string name) => Engine.objects.FirstOrDefault(g => g.name == name);
+
+    protected static void Near(Vector3 expected, Vector3 actual, float within = 0.05f)
+    {
+        Assert.InRange(actual.x, expected.x - within, expected.x + within);
+        Assert.InRange(actual.y, expected.y - within, expected.y + within);
+        Assert.InRange(actual.z, expected.z - within, expected.z + within);
+    }
 }
