@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public class Repeat
+        internal class Repeat
         {
             public MonoBehaviour target;
             public string method;

@@ -55,7 +55,7 @@ public static partial class Host
                 Input.axes[words[1]] = float.Parse(words[2]);
                 break;
             case "touch":
-                if (!(Find(rest) is GameObject other)) return "nothing to touch named " + rest;
+                if (!(Find(rest) is GameObject other) || !Find("burti")) return "no ball or nothing to touch named " + rest;
                 Touch(other);
                 break;
             case "fire":
