@@ -1,5 +1,6 @@
 // Jobs 14 to 21: playing a level with the ball, deaths, crystals, platforms, motion, spawning, music and the level end.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -66,9 +67,13 @@ public class LevelTests : Play
     {
         Do("load 2");
         for (int i = 0; i < 5; i++) UnityEngine.Object.Instantiate(Find("bonusi"), Vector3.up, Quaternion.identity);
-        var pitches = new[] { "bonusi", "bonusi(Clone)", "bonusi(Clone)", "bonusi(Clone)", "bonusi(Clone)", "bonusi(Clone)" }
-            .Select(b => Do("touch " + b) == "" ? 0 : Math.Round(Find("burti").GetComponent<AudioSource>().pitch, 2));
-        Assert.Equal(new[] { 1.2, 1.4, 1.4, 1.2, 1, 1.2 }, pitches.ToArray());
+        var pitches = new List<double>();
+        foreach (var pickup in new[] { "bonusi", "bonusi(Clone)", "bonusi(Clone)", "bonusi(Clone)", "bonusi(Clone)", "bonusi(Clone)" })
+        {
+            Do("touch " + pickup);
+            pitches.Add(Math.Round(Find("burti").GetComponent<AudioSource>().pitch, 2));
+        }
+        Assert.Equal(new[] { 1.2, 1.4, 1.4, 1.2, 1, 1.2 }, pitches);
         Assert.Equal("6", Text("kristalebi"));
         Assert.Equal(6, Engine.objects.Count(g => g.name == "partiklebi(Clone)"));
     }
@@ -83,7 +88,8 @@ public class LevelTests : Play
         Assert.Contains("Label: YOU HAVE COLLECTED: 1 CRYSTALS\n  Label: YOUR TIME IS: " + time + "\n  Button: NEXT LEVEL\n  Button: MAIN MENU", end);
         Assert.Equal(new[] { "Nino", "6", (10 + float.Parse(time)).ToString(), "1" }, Slot(4));
         Assert.False(Find("Main Camera").GetComponent<MouseOrbit>().enabled);
-        Assert.Equal(time, Do("wait 1") == "" ? "" : Text("drotextura"));
+        Do("wait 1");
+        Assert.Equal(time, Text("drotextura"));
         Assert.Contains("level 3", Do("click NEXT LEVEL"));
         Assert.Equal(2, PlayerPrefs.GetInt("playerlevel"));
     }
@@ -170,7 +176,12 @@ public class LevelTests : Play
         Assert.True(music.isPlaying);
         foreach (var t in tracks) t.length = 0.01f;
         music.Play();
-        var picked = Enumerable.Range(0, 60).Select(i => Do("wait 0.02") == "" ? -1 : Array.IndexOf(tracks, music.clip)).ToArray();
-        Assert.Equal(new[] { 1, 2, 3 }, picked.Distinct().OrderBy(i => i));
+        var picked = new SortedSet<int>();
+        for (int i = 0; i < 60; i++)
+        {
+            Do("wait 0.02");
+            picked.Add(Array.IndexOf(tracks, music.clip));
+        }
+        Assert.Equal(new[] { 1, 2, 3 }, picked);
     }
 }

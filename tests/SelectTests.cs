@@ -14,7 +14,11 @@ public class SelectTests : Play
     {
         var look = Find("splash").GetComponent<Renderer>().material;
         float top = 0;
-        for (int i = 0; i < 40; i++) top = System.Math.Max(top, Do("wait 0.1") == "" ? 0 : look.color.a);
+        for (int i = 0; i < 40; i++)
+        {
+            Do("wait 0.1");
+            top = System.Math.Max(top, look.color.a);
+        }
         Assert.InRange(top, 0.68f, 0.71f);
         Assert.True(look.color.a < top - 0.2f);
         Assert.Contains("level 0", Do("wait 0.8"));

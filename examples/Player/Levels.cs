@@ -25,7 +25,7 @@ public static partial class Host
             foreach (var f in b.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.GetValue(b) == null))
                 if (f.FieldType == typeof(string)) f.SetValue(b, "");
                 else if (new[] { typeof(GUISkin), typeof(Texture2D), typeof(AudioClip) }.Contains(f.FieldType))
-                    f.SetValue(b, Activator.CreateInstance(f.FieldType) is UnityEngine.Object o ? Named(o, f.Name) : null);
+                    f.SetValue(b, Named((UnityEngine.Object)Activator.CreateInstance(f.FieldType), f.Name));
     }
 
     static UnityEngine.Object Named(UnityEngine.Object o, string name)
