@@ -112,15 +112,13 @@ public class LevelTests : Play
     [InlineData("vardna", "vardna")]
     [InlineData("vardna2", "vardna2")]
     [InlineData("chamovardna", "chamosavardni")]
-    [InlineData("chamtvreva", "chamtvreva")]
+    [InlineData("chamtvreva chamosavardni", "chamtvreva")]
     [InlineData("tivtiva", "tivtiva")]
     public void PlatformsFallAfterTheirHitAndArePutBackOnADeath(string hit, string falls)
     {
         Do("load 2");
         var start = Find(falls).transform.position;
-        if (hit == "chamtvreva") Engine.SendAll(Find(hit), "OnCollisionEnter", new Collision { gameObject = Find("chamosavardni") });
-        else Do("touch " + hit);
-        Do("wait 1");
+        Do("touch " + hit, "wait 1");
         Assert.True(Find(falls).rigidbody);
         Assert.True(Find(falls).transform.position.y < start.y - 0.5f);
         Do("touch sikvdili", "wait 0.1");

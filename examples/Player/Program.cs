@@ -31,6 +31,11 @@ public static partial class Host
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string rest = string.Join(" ", words.Skip(1)), shown = "";
+        bool Number(int i, out float value)
+        {
+            value = 0;
+            return i < words.Length && float.TryParse(words[i], out value);
+        }
         switch (words.FirstOrDefault())
         {
             case "click":
@@ -52,31 +57,36 @@ public static partial class Host
                 }
                 break;
             case "hold":
-                Input.axes[words[1]] = float.Parse(words[2]);
+                if (!Number(words.Length - 1, out float held) || words.Length < 3) goto default;
+                Input.axes[string.Join(" ", words[1..^1])] = held;
                 break;
             case "touch":
-                if (!(Find(rest) is GameObject other) || !Find("burti")) return "no ball or nothing to touch named " + rest;
-                Touch(other);
+                var (name, by) = Find(rest) || words.Length < 3 ? (rest, "burti") : (string.Join(" ", words[1..^1]), words[^1]);
+                if (!(Find(name) is GameObject other) || !(Find(by) is GameObject toucher)) return "no ball or nothing to touch named " + rest;
+                Touch(other, toucher);
                 break;
             case "fire":
-                Input.mousePosition = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0);
+                if (!Number(1, out float x) || !Number(2, out float y)) goto default;
+                Input.mousePosition = new Vector3(x, y, 0);
                 Input.buttons.Add("Fire1");
                 break;
             case "wait":
-                for (int i = (int)Math.Round(float.Parse(words[1]) / Time.deltaTime); i > 2 && !Engine.quit; i--) Engine.Frame();
+                if (!Number(1, out float seconds)) goto default;
+                for (int i = (int)Math.Round(seconds / Time.deltaTime); i > 2 && !Engine.quit; i--) Engine.Frame();
                 break;
             case "show":
                 if (!(Find(rest) is GameObject g)) return "nothing to show named " + rest;
                 shown = Show(g);
                 break;
             case "load":
-                Engine.Load(int.Parse(words[1]));
+                if (words.Length < 2 || !int.TryParse(words[1], out int level)) goto default;
+                Engine.Load(level);
                 break;
             case "quit":
                 Application.Quit();
                 break;
             default:
-                return "commands: click TEXT [N], type TEXT, key NAME..., hold AXIS VALUE, touch NAME, fire X Y, wait SECONDS, show NAME, load N, quit";
+                return "commands: click TEXT [N], type TEXT, key NAME..., hold AXIS VALUE, touch NAME [OTHER], fire X Y, wait SECONDS, show NAME, load N, quit";
         }
         Engine.Frame();
         Engine.Frame();
@@ -91,11 +101,10 @@ public static partial class Host
 
     static GameObject Find(string name) => Engine.objects.FirstOrDefault(g => g.name == name);
 
-    /// <summary>The ball meets the object: both get OnTriggerEnter where its collider is a trigger, else
-    /// OnCollisionEnter, and OnCollisionExit a frame later, as the ball rolls on.</summary>
-    static void Touch(GameObject other)
+    /// <summary>The ball (or another object) meets the object: both get OnTriggerEnter where its collider is a
+    /// trigger, else OnCollisionEnter, and OnCollisionExit a frame later, as the ball rolls on.</summary>
+    static void Touch(GameObject other, GameObject ball)
     {
-        var ball = Find("burti");
         if (other.collider && other.collider.isTrigger)
         {
             Engine.SendAll(ball, "OnTriggerEnter", other.collider);
