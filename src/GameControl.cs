@@ -212,7 +212,7 @@ public class GameControl : MonoBehaviour
         // "1.23".
         if (atvla == true)
         {
-            reactionTime += Time.deltaTime;
+            reactionTime += 0.2f;
             float sec = Mathf.Floor(reactionTime * 1000) / 1000;
 
             tamashisdro = string.Format("{0:f2}", sec);

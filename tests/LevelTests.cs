@@ -16,12 +16,12 @@ public class LevelTests : Play
     {
         Do("load 2", "hold Horizontal 1", "wait 1");
         Assert.True(Ball.velocity.x > 5);
-        string time = Text("drotextura");
         Do("wait 2.6");
         float speed = Ball.velocity.x;
         Do("wait 0.5");
         Assert.Equal(speed, Ball.velocity.x, 3);
-        Assert.True(float.Parse(Text("drotextura")) > float.Parse(time));
+        // About 4.2 s have passed since the level loaded.
+        Assert.InRange(float.Parse(Text("drotextura")), 4, 4.5f);
     }
 
     [Fact]
