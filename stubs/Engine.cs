@@ -4,6 +4,7 @@
 // part of the engine's API: they are what a host uses to load levels, run frames and feed input.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -168,13 +169,25 @@ namespace UnityEngine
         public static void Quit() => Engine.quit = true;
     }
 
+    /// <summary>Kept, as the engine keeps them from one run to the next, in a file in the working folder: one key
+    /// and value a line.</summary>
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+        const string file = "playerprefs.txt";
 
-        public static void SetInt(string key, int value) => ints[key] = value;
-        public static int GetInt(string key) => ints.TryGetValue(key, out var v) ? v : 0;
-        public static bool HasKey(string key) => ints.ContainsKey(key);
+        static Dictionary<string, int> Read() => File.Exists(file)
+            ? File.ReadLines(file).Select(l => l.Split('\t')).ToDictionary(p => p[0], p => int.Parse(p[1]))
+            : new Dictionary<string, int>();
+
+        public static void SetInt(string key, int value)
+        {
+            var ints = Read();
+            ints[key] = value;
+            File.WriteAllLines(file, ints.Select(p => p.Key + "\t" + p.Value));
+        }
+
+        public static int GetInt(string key) => Read().TryGetValue(key, out var v) ? v : 0;
+        public static bool HasKey(string key) => Read().ContainsKey(key);
     }
 
     public static class Debug

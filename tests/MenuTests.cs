@@ -86,6 +86,17 @@ public class MenuTests : Play
     }
 
     [Fact]
+    public void ContinueOnTheNextRunOpensTheLevelAfterTheOneFinished()
+    {
+        Profile = "Nino";
+        Do("load 1", "click NEW GAME", "touch gasvla", "click MAIN MENU", "click Quit");
+        Run(false);
+        Assert.Contains("level 3", Do("wait 6", "click CONTINUE"));
+        Run(true);
+        Assert.Contains("level 2", Do("wait 6", "click CONTINUE"));
+    }
+
+    [Fact]
     public void ControlsHideTheScoresAndOkGoesBackToTheMenu()
     {
         var controls = Do("load 1", "click CONTROLS");

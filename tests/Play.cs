@@ -1,6 +1,7 @@
 // Each test plays the game on the host's levels in a fresh temporary folder holding a copy of saves/. The scripts
 // keep static state, as in the engine, so the tests run one at a time and each starts from the game's first state.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -10,14 +11,22 @@ using Xunit;
 
 public abstract class Play : IDisposable
 {
-    readonly string folder = Directory.CreateTempSubdirectory("game").FullName;
+    readonly List<string> folders = new List<string>();
 
-    protected Play()
+    protected Play() => Run(true);
+
+    /// <summary>Starts a run of the game: in a fresh folder holding a copy of saves/, or else in the same folder.</summary>
+    protected void Run(bool fresh)
     {
-        Directory.CreateDirectory(Path.Combine(folder, "saves"));
-        foreach (var f in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "saves")))
-            File.Copy(f, Path.Combine(folder, "saves", Path.GetFileName(f)));
-        Directory.SetCurrentDirectory(folder);
+        if (fresh)
+        {
+            var folder = Directory.CreateTempSubdirectory("game").FullName;
+            folders.Add(folder);
+            Directory.CreateDirectory(Path.Combine(folder, "saves"));
+            foreach (var f in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "saves")))
+                File.Copy(f, Path.Combine(folder, "saves", Path.GetFileName(f)));
+            Directory.SetCurrentDirectory(folder);
+        }
         GameControl.deathPending = GameControl.dabneleba = Engine.quit = false;
         GameControl.ganateba = true;
         rightarrow.turi = -1;
@@ -30,7 +39,7 @@ public abstract class Play : IDisposable
     public void Dispose()
     {
         Directory.SetCurrentDirectory(AppContext.BaseDirectory);
-        Directory.Delete(folder, true);
+        foreach (var folder in folders) Directory.Delete(folder, true);
     }
 
     /// <summary>Types the commands into the host and gives what it printed for the last one.</summary>
