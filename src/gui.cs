@@ -130,7 +130,7 @@ public class gui : UnityEngine.MonoBehaviour
 
 		UnityEngine.GUIStyle backgroundStyle = new UnityEngine.GUIStyle();
 		backgroundStyle.normal.background = this.backdrop;
-		UnityEngine.GUI.Label(checked(new UnityEngine.Rect((UnityEngine.Screen.width - UnityEngine.Screen.height * 2) * 0.75f, 0, UnityEngine.Screen.height * 2, UnityEngine.Screen.height)), string.Empty, backgroundStyle);
+		UnityEngine.GUI.Label(checked(new UnityEngine.Rect((UnityEngine.Screen.width - UnityEngine.Screen.height * 2) * 0.5f, 0, UnityEngine.Screen.height * 2, UnityEngine.Screen.height)), string.Empty, backgroundStyle);
 		UnityEngine.GUI.Label(new UnityEngine.Rect(checked(this.xpozicia - 100), 150, 400, 100), "YOU HAVE COLLECTED: " + this.kristalebi.text + " CRYSTALS", "sure");
 		UnityEngine.GUI.Label(new UnityEngine.Rect(checked(this.xpozicia - 10), 250, 400, 100), "YOUR TIME IS: " + this.drotextura.text, "sure");
 		((UnityEngine.Behaviour)((UnityEngine.Component)this.kristalebi).GetComponent<UnityEngine.GUIText>()).enabled = false;

@@ -30,7 +30,7 @@ public class menugui : UnityEngine.MonoBehaviour
 
 		UnityEngine.GUIStyle backgroundStyle = new UnityEngine.GUIStyle();
 		backgroundStyle.normal.background = this.backdrop;
-		UnityEngine.GUI.Label(checked(new UnityEngine.Rect((UnityEngine.Screen.width - UnityEngine.Screen.height * 2) * 0.75f, 0, UnityEngine.Screen.height * 2, UnityEngine.Screen.height)), string.Empty, backgroundStyle);
+		UnityEngine.GUI.Label(checked(new UnityEngine.Rect((UnityEngine.Screen.width - UnityEngine.Screen.height * 2) * 0.5f, 0, UnityEngine.Screen.height * 2, UnityEngine.Screen.height)), string.Empty, backgroundStyle);
 		UnityEngine.GUI.Label(new UnityEngine.Rect(checked(UnityEngine.Screen.width / 2 - 190), 50, 400, 100), "SNOWBALL ADVENTURE", "header");
 		if (UnityEngine.GUI.Button(new UnityEngine.Rect(this.xpozicia, UnityEngine.Screen.height - UnityEngine.Screen.height * 0.6f, 170, 50), "NEW GAME"))
 		{
