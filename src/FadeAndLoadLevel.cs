@@ -15,21 +15,21 @@ public class FadeAndLoadLevel : MonoBehaviour
 	{
 		if (IsFadingIn)
 		{
-			float alpha= ((Component)this).renderer.material.color.a+0.2f*Time.deltaTime;
-			Color alphachange=((Component)this).renderer.material.color;
+			float alpha= renderer.material.color.a+0.2f*Time.deltaTime;
+			Color alphachange=renderer.material.color;
 			alphachange.a=alpha;
-			((Component)this).renderer.material.color=alphachange;
+			renderer.material.color=alphachange;
 		}
-		if(((Component)this).renderer.material.color.a >= 0.7f)
+		if(renderer.material.color.a >= 0.7f)
 		{
 			IsFadingIn=false;
 		}
 		if(!IsFadingIn)
 		{
-			float alpha= ((Component)this).renderer.material.color.a-0.5f*Time.deltaTime;
-			Color alphachange=((Component)this).renderer.material.color;
+			float alpha= renderer.material.color.a-0.5f*Time.deltaTime;
+			Color alphachange=renderer.material.color;
 			alphachange.a=alpha;
-			((Component)this).renderer.material.color=alphachange;
+			renderer.material.color=alphachange;
 		}
 		this.ElapsedTime += Time.deltaTime;
 		if(this.ElapsedTime >= 5)

@@ -39,7 +39,7 @@ public class chamovardna : MonoBehaviour
 			// sixth frame, when dro reaches about 0.1.
 			if (!(dro < 0.1f))
 			{
-				if (!RuntimeServices.ToBool(chamosavardni.GetComponent(typeof(Rigidbody))))
+				if (!chamosavardni.GetComponent(typeof(Rigidbody)))
 				{
 					chamosavardni.AddComponent(typeof(Rigidbody));
 					// Mass is set only when the Rigidbody is added here, so an existing Rigidbody

@@ -35,13 +35,13 @@ public class chamtvreva : MonoBehaviour
 			dro += Time.deltaTime;
 			if (!(dro < 0.02f))
 			{
-				if (!RuntimeServices.ToBool(this.gameObject.GetComponent(typeof(Rigidbody))))
+				if (!this.gameObject.GetComponent(typeof(Rigidbody)))
 				{
 					this.gameObject.AddComponent(typeof(Rigidbody));
 				}
 				// A trigger collider no longer raises OnCollisionEnter, so a second hit can't
 				// start a new drop until the reset turns isTrigger off.
-				RuntimeServices.SetProperty(this.gameObject.collider, "isTrigger", true);
+				this.gameObject.collider.isTrigger = true;
 				dro = 0f;
 				chartva = false;
 				chavardnili = true;
@@ -52,14 +52,14 @@ public class chamtvreva : MonoBehaviour
 			this.gameObject.transform.rotation = poziciar;
 			this.gameObject.transform.position = pozicia;
 			UnityEngine.Object.Destroy(this.rigidbody);
-			RuntimeServices.SetProperty(this.gameObject.collider, "isTrigger", false);
+			this.gameObject.collider.isTrigger = false;
 			chavardnili = false;
 		}
 	}
 
 	public void OnCollisionEnter(Collision obieqti)
 	{
-		if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(obieqti.gameObject, "tag"), "kristali"))
+		if (obieqti.gameObject.tag == "kristali")
 		{
 			chartva = true;
 		}

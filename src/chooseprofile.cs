@@ -102,14 +102,14 @@ public class chooseprofile : MonoBehaviour
 			if (cakitxuli == "Empty")
 			{
 				selectedSlot = "sloti1";
-				RuntimeServices.SetProperty(this.GetComponent(typeof(sheqmna)), "enabled", true);
+				this.GetComponent<sheqmna>().enabled = true;
 			}
 			else
 			{
 				// Switching washla off here undoes a Delete click made for a slot selected
 				// earlier.
-				RuntimeServices.SetProperty(this.GetComponent(typeof(sheqmna)), "enabled", false);
-				RuntimeServices.SetProperty(this.GetComponent(typeof(washla)), "enabled", false);
+				this.GetComponent<sheqmna>().enabled = false;
+				this.GetComponent<washla>().enabled = false;
 			}
 			// Every slot click hides warning and shows the clicked label in selecdetprofil,
 			// whether or not the slot is free.
@@ -122,12 +122,12 @@ public class chooseprofile : MonoBehaviour
 			selectedSlot = "sloti2";
 			if (cakitxuli2 == "Empty")
 			{
-				RuntimeServices.SetProperty(this.GetComponent(typeof(sheqmna)), "enabled", true);
+				this.GetComponent<sheqmna>().enabled = true;
 			}
 			else
 			{
-				RuntimeServices.SetProperty(this.GetComponent(typeof(sheqmna)), "enabled", false);
-				RuntimeServices.SetProperty(this.GetComponent(typeof(washla)), "enabled", false);
+				this.GetComponent<sheqmna>().enabled = false;
+				this.GetComponent<washla>().enabled = false;
 			}
 			warning.enabled = false;
 			selecdetprofil.text = cakitxuli2;
@@ -138,12 +138,12 @@ public class chooseprofile : MonoBehaviour
 			selectedSlot = "sloti3";
 			if (cakitxuli3 == "Empty")
 			{
-				RuntimeServices.SetProperty(this.GetComponent(typeof(sheqmna)), "enabled", true);
+				this.GetComponent<sheqmna>().enabled = true;
 			}
 			else
 			{
-				RuntimeServices.SetProperty(this.GetComponent(typeof(sheqmna)), "enabled", false);
-				RuntimeServices.SetProperty(this.GetComponent(typeof(washla)), "enabled", false);
+				this.GetComponent<sheqmna>().enabled = false;
+				this.GetComponent<washla>().enabled = false;
 			}
 			warning.enabled = false;
 			selecdetprofil.text = cakitxuli3;
@@ -154,12 +154,12 @@ public class chooseprofile : MonoBehaviour
 			selectedSlot = "sloti4";
 			if (cakitxuli4 == "Empty")
 			{
-				RuntimeServices.SetProperty(this.GetComponent(typeof(sheqmna)), "enabled", true);
+				this.GetComponent<sheqmna>().enabled = true;
 			}
 			else
 			{
-				RuntimeServices.SetProperty(this.GetComponent(typeof(sheqmna)), "enabled", false);
-				RuntimeServices.SetProperty(this.GetComponent(typeof(washla)), "enabled", false);
+				this.GetComponent<sheqmna>().enabled = false;
+				this.GetComponent<washla>().enabled = false;
 			}
 			warning.enabled = false;
 			selecdetprofil.text = cakitxuli4;
@@ -170,12 +170,12 @@ public class chooseprofile : MonoBehaviour
 			selectedSlot = "sloti5";
 			if (cakitxuli5 == "Empty")
 			{
-				RuntimeServices.SetProperty(this.GetComponent(typeof(sheqmna)), "enabled", true);
+				this.GetComponent<sheqmna>().enabled = true;
 			}
 			else
 			{
-				RuntimeServices.SetProperty(this.GetComponent(typeof(sheqmna)), "enabled", false);
-				RuntimeServices.SetProperty(this.GetComponent(typeof(washla)), "enabled", false);
+				this.GetComponent<sheqmna>().enabled = false;
+				this.GetComponent<washla>().enabled = false;
 			}
 			warning.enabled = false;
 			selecdetprofil.text = cakitxuli5;
@@ -190,27 +190,27 @@ public class chooseprofile : MonoBehaviour
 				this.SaveProfile(cakitxuli);
 				// menugui is enabled after SaveProfile has already disabled this component, so the
 				// two menus swap places.
-				RuntimeServices.SetProperty(this.GetComponent(typeof(menugui)), "enabled", true);
+				this.GetComponent<menugui>().enabled = true;
 			}
 			if (selectedSlot == "sloti2" && cakitxuli2 != "Empty")
 			{
 				this.SaveProfile(cakitxuli2);
-				RuntimeServices.SetProperty(this.GetComponent(typeof(menugui)), "enabled", true);
+				this.GetComponent<menugui>().enabled = true;
 			}
 			if (selectedSlot == "sloti3" && cakitxuli3 != "Empty")
 			{
 				this.SaveProfile(cakitxuli3);
-				RuntimeServices.SetProperty(this.GetComponent(typeof(menugui)), "enabled", true);
+				this.GetComponent<menugui>().enabled = true;
 			}
 			if (selectedSlot == "sloti4" && cakitxuli4 != "Empty")
 			{
 				this.SaveProfile(cakitxuli4);
-				RuntimeServices.SetProperty(this.GetComponent(typeof(menugui)), "enabled", true);
+				this.GetComponent<menugui>().enabled = true;
 			}
 			if (selectedSlot == "sloti5" && cakitxuli5 != "Empty")
 			{
 				this.SaveProfile(cakitxuli5);
-				RuntimeServices.SetProperty(this.GetComponent(typeof(menugui)), "enabled", true);
+				this.GetComponent<menugui>().enabled = true;
 			}
 			selecdetprofil.enabled = false;
 		}
@@ -220,23 +220,23 @@ public class chooseprofile : MonoBehaviour
 		{
 			if (selectedSlot == "sloti1" && cakitxuli != "Empty")
 			{
-				RuntimeServices.SetProperty(this.GetComponent(typeof(washla)), "enabled", true);
+				this.GetComponent<washla>().enabled = true;
 			}
 			if (selectedSlot == "sloti2" && cakitxuli2 != "Empty")
 			{
-				RuntimeServices.SetProperty(this.GetComponent(typeof(washla)), "enabled", true);
+				this.GetComponent<washla>().enabled = true;
 			}
 			if (selectedSlot == "sloti3" && cakitxuli3 != "Empty")
 			{
-				RuntimeServices.SetProperty(this.GetComponent(typeof(washla)), "enabled", true);
+				this.GetComponent<washla>().enabled = true;
 			}
 			if (selectedSlot == "sloti4" && cakitxuli4 != "Empty")
 			{
-				RuntimeServices.SetProperty(this.GetComponent(typeof(washla)), "enabled", true);
+				this.GetComponent<washla>().enabled = true;
 			}
 			if (selectedSlot == "sloti5" && cakitxuli5 != "Empty")
 			{
-				RuntimeServices.SetProperty(this.GetComponent(typeof(washla)), "enabled", true);
+				this.GetComponent<washla>().enabled = true;
 			}
 		}
 	}
@@ -253,9 +253,9 @@ public class chooseprofile : MonoBehaviour
 		writer.Close();
 		// This disables the first chooseprofile on this GameObject, and the OnGUI call in progress
 		// still draws its remaining controls.
-		RuntimeServices.SetProperty(this.GetComponent(typeof(chooseprofile)), "enabled", false);
-		RuntimeServices.SetProperty(this.GetComponent(typeof(sheqmna)), "enabled", false);
-		RuntimeServices.SetProperty(this.GetComponent(typeof(washla)), "enabled", false);
+		this.GetComponent<chooseprofile>().enabled = false;
+		this.GetComponent<sheqmna>().enabled = false;
+		this.GetComponent<washla>().enabled = false;
 	}
 
 	public void Main()

@@ -30,13 +30,13 @@ public class controlsgui : MonoBehaviour
 		{
 			// GetComponent gives null for a type that isn't attached, so only the menus present on
 			// this object come back.
-			if (RuntimeServices.ToBool(this.GetComponent(typeof(menugui))))
+			if (this.GetComponent(typeof(menugui)))
 			{
-				RuntimeServices.SetProperty(this.GetComponent(typeof(menugui)), "enabled", true);
+				this.GetComponent<menugui>().enabled = true;
 			}
-			if (RuntimeServices.ToBool(this.GetComponent(typeof(pausemenu))))
+			if (this.GetComponent(typeof(pausemenu)))
 			{
-				RuntimeServices.SetProperty(this.GetComponent(typeof(pausemenu)), "enabled", true);
+				this.GetComponent<pausemenu>().enabled = true;
 			}
 			this.enabled = false;
 		}

@@ -27,8 +27,8 @@ public class gui : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		RuntimeServices.SetProperty(((UnityEngine.Component)(this)).GetComponent(typeof(pausemenu)), "enabled", false);
-		RuntimeServices.SetProperty(((UnityEngine.Component)(this)).GetComponent(typeof(MouseOrbit)), "enabled", false);
+		this.GetComponent<pausemenu>().enabled = false;
+		this.GetComponent<MouseOrbit>().enabled = false;
 		this.shenaxva();
 	}
 
@@ -119,7 +119,7 @@ public class gui : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.Screen.lockCursor = false;
 		UnityEngine.Screen.showCursor = true;
-		if (((UnityEngine.Object)this.gSkin))
+		if (this.gSkin)
 		{
 			UnityEngine.GUI.skin = this.gSkin;
 		}
@@ -133,15 +133,15 @@ public class gui : UnityEngine.MonoBehaviour
 		UnityEngine.GUI.Label(checked(new UnityEngine.Rect((UnityEngine.Screen.width - UnityEngine.Screen.height * 2) * 0.5f, 0, UnityEngine.Screen.height * 2, UnityEngine.Screen.height)), string.Empty, backgroundStyle);
 		UnityEngine.GUI.Label(new UnityEngine.Rect(checked(this.xpozicia - 100), 150, 400, 100), "YOU HAVE COLLECTED: " + this.kristalebi.text + " CRYSTALS", "sure");
 		UnityEngine.GUI.Label(new UnityEngine.Rect(checked(this.xpozicia - 10), 250, 400, 100), "YOUR TIME IS: " + this.drotextura.text, "sure");
-		((UnityEngine.Behaviour)((UnityEngine.Component)this.kristalebi).GetComponent<UnityEngine.GUIText>()).enabled = false;
-		((UnityEngine.Behaviour)((UnityEngine.Component)this.drotextura).GetComponent<UnityEngine.GUIText>()).enabled = false;
-		((UnityEngine.Behaviour)((UnityEngine.Component)this.kristback).GetComponent<UnityEngine.GUITexture>()).enabled = false;
-		((UnityEngine.Behaviour)((UnityEngine.Component)this.droback).GetComponent<UnityEngine.GUITexture>()).enabled = false;
+		this.kristalebi.GetComponent<UnityEngine.GUIText>().enabled = false;
+		this.drotextura.GetComponent<UnityEngine.GUIText>().enabled = false;
+		this.kristback.GetComponent<UnityEngine.GUITexture>().enabled = false;
+		this.droback.GetComponent<UnityEngine.GUITexture>().enabled = false;
 		if (!(UnityEngine.Application.loadedLevel == 13))
 		{
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(checked(this.xpozicia - 100), UnityEngine.Screen.height - UnityEngine.Screen.height * 0.3f, 170, 35), "NEXT LEVEL"))
 			{
-				RuntimeServices.SetProperty(((UnityEngine.Component)this).GetComponent(typeof(MouseOrbit)), "enabled", true);
+				this.GetComponent<MouseOrbit>().enabled = true;
 				this.isLoading = true;
 				GameControl.dabneleba = false;
 				UnityEngine.PlayerPrefs.SetInt("playerlevel", UnityEngine.Application.loadedLevel);
@@ -150,7 +150,7 @@ public class gui : UnityEngine.MonoBehaviour
 
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(checked(this.xpozicia + 140), UnityEngine.Screen.height - UnityEngine.Screen.height * 0.3f, 170, 35), "MAIN MENU"))
 			{
-				RuntimeServices.SetProperty(((UnityEngine.Component)this).GetComponent(typeof(MouseOrbit)), "enabled", true);
+				this.GetComponent<MouseOrbit>().enabled = true;
 				this.isLoading = true;
 				GameControl.dabneleba = false;
 				UnityEngine.PlayerPrefs.SetInt("playerlevel", UnityEngine.Application.loadedLevel);
@@ -162,7 +162,7 @@ public class gui : UnityEngine.MonoBehaviour
 			UnityEngine.GUI.Label(new UnityEngine.Rect(checked(this.xpozicia - 70), 50, 400, 100), "CONGRATULATIONS", "header");
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(checked(this.xpozicia + 10), UnityEngine.Screen.height - UnityEngine.Screen.height * 0.3f, 170, 35), "MAIN MENU"))
 			{
-				RuntimeServices.SetProperty(((UnityEngine.Component)this).GetComponent(typeof(MouseOrbit)), "enabled", true);
+				this.GetComponent<MouseOrbit>().enabled = true;
 				GameControl.dabneleba = false;
 				UnityEngine.Application.LoadLevel(1);
 			}

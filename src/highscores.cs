@@ -67,11 +67,11 @@ public class highscores : UnityEngine.MonoBehaviour
 		{
 			for (int j = i; j <= 4; j = checked(j + 1))
 			{
-				if (System.Int32.Parse(((string)RuntimeServices.Coerce(this.qulebismasivi[i], typeof(string))) as string) < System.Int32.Parse(((string)RuntimeServices.Coerce(this.qulebismasivi[j], typeof(string))) as string))
+				if (System.Int32.Parse((string)this.qulebismasivi[i]) < System.Int32.Parse((string)this.qulebismasivi[j]))
 				{
-					string temporaryVariable_qula = (string)RuntimeServices.Coerce(this.qulebismasivi[i], typeof(string));
-					string temporaryVariable_saxeli = (string)RuntimeServices.Coerce(this.saxelebismasivi[i], typeof(string));
-					string temporaryVariable_dro = (string)RuntimeServices.Coerce(this.droismasivi[i], typeof(string));
+					string temporaryVariable_qula = (string)this.qulebismasivi[i];
+					string temporaryVariable_saxeli = (string)this.saxelebismasivi[i];
+					string temporaryVariable_dro = (string)this.droismasivi[i];
 					this.saxelebismasivi[i] = this.saxelebismasivi[j];
 					this.saxelebismasivi[j] = temporaryVariable_saxeli;
 					this.qulebismasivi[i] = this.qulebismasivi[j];
@@ -80,11 +80,11 @@ public class highscores : UnityEngine.MonoBehaviour
 					this.droismasivi[j] = temporaryVariable_dro;
 				}
 
-				if (System.Int32.Parse(((string)RuntimeServices.Coerce(this.qulebismasivi[i], typeof(string))) as string) == System.Int32.Parse(((string)RuntimeServices.Coerce(this.qulebismasivi[j], typeof(string))) as string) && System.Single.Parse(((string)RuntimeServices.Coerce(this.droismasivi[i], typeof(string))) as string) > System.Single.Parse(((string)RuntimeServices.Coerce(this.droismasivi[j], typeof(string))) as string))
+				if (System.Int32.Parse((string)this.qulebismasivi[i]) == System.Int32.Parse((string)this.qulebismasivi[j]) && System.Single.Parse((string)this.droismasivi[i]) > System.Single.Parse((string)this.droismasivi[j]))
 				{
-					string temporaryVariable_qula1 = (string)RuntimeServices.Coerce(this.qulebismasivi[i], typeof(string));
-					string temporaryVariable_saxeli1 = (string)RuntimeServices.Coerce(this.saxelebismasivi[i], typeof(string));
-					string temporaryVariable_dro1 = (string)RuntimeServices.Coerce(this.droismasivi[i], typeof(string));
+					string temporaryVariable_qula1 = (string)this.qulebismasivi[i];
+					string temporaryVariable_saxeli1 = (string)this.saxelebismasivi[i];
+					string temporaryVariable_dro1 = (string)this.droismasivi[i];
 					this.saxelebismasivi[i] = this.saxelebismasivi[j];
 					this.saxelebismasivi[j] = temporaryVariable_saxeli1;
 					this.qulebismasivi[i] = this.qulebismasivi[j];
@@ -99,7 +99,7 @@ public class highscores : UnityEngine.MonoBehaviour
 	public virtual void OnGUI()
 	{
 		UnityEngine.GUI.depth = 2;
-		if (((UnityEngine.Object)this.gSkin))
+		if (this.gSkin)
 		{
 			UnityEngine.GUI.skin = this.gSkin;
 		}
@@ -109,11 +109,11 @@ public class highscores : UnityEngine.MonoBehaviour
 		}
 
 		UnityEngine.GUI.Box(new UnityEngine.Rect(checked(UnityEngine.Screen.width / 2 + 90), UnityEngine.Screen.height / 2 - UnityEngine.Screen.height * 0.098f, UnityEngine.Screen.width * 0.38f, UnityEngine.Screen.height * 0.3f), string.Empty);
-		UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Label", new object[]{new UnityEngine.Rect(checked(UnityEngine.Screen.width / 2 + 100), UnityEngine.Screen.height / 2 - UnityEngine.Screen.height * 0.09f, UnityEngine.Screen.width * 0.3f, UnityEngine.Screen.height * 0.05f), RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", this.saxelebismasivi[0], "  CRYSTALS: "), this.qulebismasivi[0]), "  TIME:  "), System.Single.Parse(((string)RuntimeServices.Coerce(this.droismasivi[0], typeof(string))) as string) / 60), "highscores"}, typeof(UnityEngine.MonoBehaviour));
-		UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Label", new object[]{new UnityEngine.Rect(checked(UnityEngine.Screen.width / 2 + 100), UnityEngine.Screen.height / 2 - UnityEngine.Screen.height * 0.03f, UnityEngine.Screen.width * 0.3f, UnityEngine.Screen.height * 0.05f), RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", this.saxelebismasivi[1], "  CRYSTALS: "), this.qulebismasivi[1]), "  TIME:  "), System.Single.Parse(((string)RuntimeServices.Coerce(this.droismasivi[1], typeof(string))) as string) / 60), "highscores"}, typeof(UnityEngine.MonoBehaviour));
-		UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Label", new object[]{new UnityEngine.Rect(checked(UnityEngine.Screen.width / 2 + 100), UnityEngine.Screen.height / 2 + UnityEngine.Screen.height * 0.03f, UnityEngine.Screen.width * 0.3f, UnityEngine.Screen.height * 0.05f), RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", this.saxelebismasivi[2], "  CRYSTALS: "), this.qulebismasivi[2]), "  TIME:  "), System.Single.Parse(((string)RuntimeServices.Coerce(this.droismasivi[2], typeof(string))) as string) / 60), "highscores"}, typeof(UnityEngine.MonoBehaviour));
-		UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Label", new object[]{new UnityEngine.Rect(checked(UnityEngine.Screen.width / 2 + 100), UnityEngine.Screen.height / 2 + UnityEngine.Screen.height * 0.09f, UnityEngine.Screen.width * 0.3f, UnityEngine.Screen.height * 0.05f), RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", this.saxelebismasivi[3], "  CRYSTALS: "), this.qulebismasivi[3]), "  TIME:  "), System.Single.Parse(((string)RuntimeServices.Coerce(this.droismasivi[3], typeof(string))) as string) / 60), "highscores"}, typeof(UnityEngine.MonoBehaviour));
-		UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Label", new object[]{new UnityEngine.Rect(checked(UnityEngine.Screen.width / 2 + 100), UnityEngine.Screen.height / 2 + UnityEngine.Screen.height * 0.15f, UnityEngine.Screen.width * 0.3f, UnityEngine.Screen.height * 0.05f), RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", this.saxelebismasivi[4], "  CRYSTALS: "), this.qulebismasivi[4]), "  TIME:  "), System.Single.Parse(((string)RuntimeServices.Coerce(this.droismasivi[4], typeof(string))) as string) / 60), "highscores"}, typeof(UnityEngine.MonoBehaviour));
+		UnityEngine.GUI.Label(new UnityEngine.Rect(checked(UnityEngine.Screen.width / 2 + 100), UnityEngine.Screen.height / 2 - UnityEngine.Screen.height * 0.09f, UnityEngine.Screen.width * 0.3f, UnityEngine.Screen.height * 0.05f), this.saxelebismasivi[0] + "  CRYSTALS: " + this.qulebismasivi[0] + "  TIME:  " + System.Single.Parse((string)this.droismasivi[0]) / 60, "highscores");
+		UnityEngine.GUI.Label(new UnityEngine.Rect(checked(UnityEngine.Screen.width / 2 + 100), UnityEngine.Screen.height / 2 - UnityEngine.Screen.height * 0.03f, UnityEngine.Screen.width * 0.3f, UnityEngine.Screen.height * 0.05f), this.saxelebismasivi[1] + "  CRYSTALS: " + this.qulebismasivi[1] + "  TIME:  " + System.Single.Parse((string)this.droismasivi[1]) / 60, "highscores");
+		UnityEngine.GUI.Label(new UnityEngine.Rect(checked(UnityEngine.Screen.width / 2 + 100), UnityEngine.Screen.height / 2 + UnityEngine.Screen.height * 0.03f, UnityEngine.Screen.width * 0.3f, UnityEngine.Screen.height * 0.05f), this.saxelebismasivi[2] + "  CRYSTALS: " + this.qulebismasivi[2] + "  TIME:  " + System.Single.Parse((string)this.droismasivi[2]) / 60, "highscores");
+		UnityEngine.GUI.Label(new UnityEngine.Rect(checked(UnityEngine.Screen.width / 2 + 100), UnityEngine.Screen.height / 2 + UnityEngine.Screen.height * 0.09f, UnityEngine.Screen.width * 0.3f, UnityEngine.Screen.height * 0.05f), this.saxelebismasivi[3] + "  CRYSTALS: " + this.qulebismasivi[3] + "  TIME:  " + System.Single.Parse((string)this.droismasivi[3]) / 60, "highscores");
+		UnityEngine.GUI.Label(new UnityEngine.Rect(checked(UnityEngine.Screen.width / 2 + 100), UnityEngine.Screen.height / 2 + UnityEngine.Screen.height * 0.15f, UnityEngine.Screen.width * 0.3f, UnityEngine.Screen.height * 0.05f), this.saxelebismasivi[4] + "  CRYSTALS: " + this.qulebismasivi[4] + "  TIME:  " + System.Single.Parse((string)this.droismasivi[4]) / 60, "highscores");
 	}
 
 	public virtual void Main()

@@ -6,7 +6,7 @@ public class kaifistvis : UnityEngine.MonoBehaviour
 {
 	public virtual void Update()
 	{
-		if (((bool)(UnityEngine.Input.anyKeyDown)))
+		if (UnityEngine.Input.anyKeyDown)
 		{
 			UnityEngine.Application.LoadLevel(0);
 		}

@@ -18,7 +18,7 @@ public class keycombination : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (RuntimeServices.ToBool(RuntimeServices.Invoke(typeof(UnityEngine.Input), "GetKeyDown", new object[]{this.paroli[this.index]})))
+		if (UnityEngine.Input.GetKeyDown((string)this.paroli[this.index]))
 		{
 			this.index = checked(this.index + 1);
 			if ((this.index == this.paroli.length))
@@ -29,7 +29,7 @@ public class keycombination : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			if (UnityEngine.Input.anyKeyDown && !RuntimeServices.EqualityOperator(new KeyDownQuery(UnityEngine.Input.GetKeyDown), this.paroli[this.index]))
+			if (UnityEngine.Input.anyKeyDown && !UnityEngine.Input.GetKeyDown((string)this.paroli[this.index]))
 			{
 				this.index = 0;
 			}
@@ -50,5 +50,3 @@ public class keycombination : UnityEngine.MonoBehaviour
 		this.paroli.Push("h");
 	}
 }
-
-public delegate bool KeyDownQuery(string name);

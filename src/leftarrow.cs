@@ -32,7 +32,7 @@ public class leftarrow : UnityEngine.MonoBehaviour
 	public virtual void OnMouseDown()
 	{
 		rightarrow.gachedva = false;
-		((UnityEngine.Component)this.rightarrowgui).GetComponent<UnityEngine.GUITexture>().texture = this.rightarrowtex;
+		this.rightarrowgui.texture = this.rightarrowtex;
 		if (!(rightarrow.turi > 0))
 		{
 			leftarrow.gachedva = true;
@@ -40,17 +40,17 @@ public class leftarrow : UnityEngine.MonoBehaviour
 
 		if (!(leftarrow.gachedva))
 		{
-			if (((UnityEngine.Object)rightarrow.clone))
+			if (rightarrow.clone)
 			{
-				RuntimeServices.SetProperty(((UnityEngine.Component)rightarrow.clone).GetComponent("bzriala"), "enabled", false);
+				((UnityEngine.Behaviour)rightarrow.clone.GetComponent("bzriala")).enabled = false;
 				UnityEngine.Object.Destroy(rightarrow.clone.gameObject);
 			}
 
-			((UnityEngine.Component)this).GetComponent<UnityEngine.GUITexture>().texture = this.downtex;
-			if (((UnityEngine.Object)leftarrow.clone))
+			this.guiTexture.texture = this.downtex;
+			if (leftarrow.clone)
 			{
 				leftarrow.cashla = true;
-				RuntimeServices.SetProperty(((UnityEngine.Component)leftarrow.clone).GetComponent("bzriala"), "enabled", false);
+				((UnityEngine.Behaviour)leftarrow.clone.GetComponent("bzriala")).enabled = false;
 				UnityEngine.Object.Destroy(leftarrow.clone.gameObject);
 			}
 			else
@@ -59,8 +59,7 @@ public class leftarrow : UnityEngine.MonoBehaviour
 			}
 
 			rightarrow.turi = checked(rightarrow.turi - 1);
-			UnityEngine.Transform[] temp_indexable_array1 = this.scena;
-			leftarrow.clone = ((UnityEngine.Transform)UnityEngine.Object.Instantiate(temp_indexable_array1[RuntimeServices.NormalizeArrayIndex(temp_indexable_array1, rightarrow.turi)], this.gasacheniadgili.transform.position, UnityEngine.Quaternion.identity));
+			leftarrow.clone = (UnityEngine.Transform)UnityEngine.Object.Instantiate(this.scena[rightarrow.turi], this.gasacheniadgili.transform.position, UnityEngine.Quaternion.identity);
 		}
 	}
 
@@ -68,11 +67,11 @@ public class leftarrow : UnityEngine.MonoBehaviour
 	{
 		if (leftarrow.gachedva)
 		{
-			((UnityEngine.Component)this).GetComponent<UnityEngine.GUITexture>().texture = this.blocked;
+			this.guiTexture.texture = this.blocked;
 		}
 		else
 		{
-			((UnityEngine.Component)this).GetComponent<UnityEngine.GUITexture>().texture = this.uptex;
+			this.guiTexture.texture = this.uptex;
 		}
 	}
 
@@ -80,11 +79,11 @@ public class leftarrow : UnityEngine.MonoBehaviour
 	{
 		if (leftarrow.gachedva)
 		{
-			((UnityEngine.Component)this).GetComponent<UnityEngine.GUITexture>().texture = this.blocked;
+			this.guiTexture.texture = this.blocked;
 		}
 		else
 		{
-			((UnityEngine.Component)this).GetComponent<UnityEngine.GUITexture>().texture = this.uptex;
+			this.guiTexture.texture = this.uptex;
 		}
 	}
 
@@ -92,11 +91,11 @@ public class leftarrow : UnityEngine.MonoBehaviour
 	{
 		if (leftarrow.gachedva)
 		{
-			((UnityEngine.Component)this).GetComponent<UnityEngine.GUITexture>().texture = this.blocked;
+			this.guiTexture.texture = this.blocked;
 		}
 		else
 		{
-			((UnityEngine.Component)this).GetComponent<UnityEngine.GUITexture>().texture = this.downtex;
+			this.guiTexture.texture = this.downtex;
 		}
 	}
 

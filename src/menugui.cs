@@ -19,7 +19,7 @@ public class menugui : UnityEngine.MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (((bool)(this.gSkin)))
+		if (this.gSkin)
 		{
 			UnityEngine.GUI.skin = this.gSkin;
 		}
@@ -36,7 +36,7 @@ public class menugui : UnityEngine.MonoBehaviour
 		{
 			if (this.profil.text == "Profile is not choosen")
 			{
-				RuntimeServices.SetProperty(((UnityEngine.Component)this).GetComponent(typeof(chooseprofile)), "enabled", true);
+				this.GetComponent<chooseprofile>().enabled = true;
 				this.enabled = false;
 			}
 			else
@@ -59,8 +59,8 @@ public class menugui : UnityEngine.MonoBehaviour
 
 		if (UnityEngine.GUI.Button(new UnityEngine.Rect(this.xpozicia, UnityEngine.Screen.height - UnityEngine.Screen.height * 0.44f, 170, 50), "CONTROLS"))
 		{
-			RuntimeServices.SetProperty(((UnityEngine.Component)this).GetComponent(typeof(highscores)), "enabled", false);
-			RuntimeServices.SetProperty(((UnityEngine.Component)this).GetComponent(typeof(controlsgui)), "enabled", true);
+			this.GetComponent<highscores>().enabled = false;
+			this.GetComponent<controlsgui>().enabled = true;
 			this.enabled = false;
 		}
 

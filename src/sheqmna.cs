@@ -26,9 +26,9 @@ public class sheqmna : MonoBehaviour
 		{
 			Debug.Log("StartMenuGUI : GUI Skin object missing!");
 		}
-		RuntimeServices.SetProperty(((Behaviour)this).GetComponent(typeof(washla)), "enabled", false);
-		stringToEdit = GUI.TextField(new Rect(xpozicia + 190, ((float)Screen.height) - Screen.height * 0.58f, 170, 30), stringToEdit, 9);
-		if (GUI.Button(new Rect(xpozicia + 190, ((float)Screen.height) - Screen.height * 0.517f, 80, 40), "Ok"))
+		this.GetComponent<washla>().enabled = false;
+		stringToEdit = GUI.TextField(new Rect(xpozicia + 190, Screen.height - Screen.height * 0.58f, 170, 30), stringToEdit, 9);
+		if (GUI.Button(new Rect(xpozicia + 190, Screen.height - Screen.height * 0.517f, 80, 40), "Ok"))
 		{
 			System.IO.StreamReader stream = new System.IO.StreamReader("saves/sloti1.qoqi");
 			string prof1 = stream.ReadLine();
@@ -47,34 +47,34 @@ public class sheqmna : MonoBehaviour
 			stream5.Close();
 			if (stringToEdit == string.Empty || stringToEdit == " " || stringToEdit == "  " || stringToEdit == "   " || stringToEdit == "    " || stringToEdit == "     " || stringToEdit == "      " || stringToEdit == "       " || stringToEdit == "        " || stringToEdit == "         " || stringToEdit == "          ")
 			{
-				((Behaviour)this.warning).enabled = true;
+				this.warning.enabled = true;
 				this.warning.text = "Please type another name";
-				((Behaviour)this.selecdetprofil).enabled = false;
+				this.selecdetprofil.enabled = false;
 			}
 			else if (stringToEdit == prof1 || stringToEdit == prof2 || stringToEdit == prof3 || stringToEdit == prof4 || stringToEdit == prof5)
 			{
-				((Behaviour)warning).enabled = true;
-				((Behaviour)selecdetprofil).enabled = false;
+				warning.enabled = true;
+				selecdetprofil.enabled = false;
 			}
 			else
 			{
 				chacera(chooseprofile.selectedSlot);
-				UnityRuntimeServices.Invoke(((Component)this).GetComponent(typeof(chooseprofile)), "Start", new object[0], typeof(MonoBehaviour));
-				((Behaviour)this).enabled = false;
-				((Behaviour)this.warning).enabled = false;
+				this.GetComponent<chooseprofile>().Start();
+				this.enabled = false;
+				this.warning.enabled = false;
 				this.selecdetprofil.text = this.stringToEdit;
-				((Behaviour)this.selecdetprofil).enabled = true;
+				this.selecdetprofil.enabled = true;
 			}
 		}
-		if (GUI.Button(new Rect(xpozicia + 280, ((float)Screen.height) - Screen.height * 0.517f, 80, 40), "Cancel"))
+		if (GUI.Button(new Rect(xpozicia + 280, Screen.height - Screen.height * 0.517f, 80, 40), "Cancel"))
 		{
-			((Behaviour)this).enabled = false;
-			((Behaviour)warning).enabled = false;
+			this.enabled = false;
+			warning.enabled = false;
 		}
 	}
 	public void chacera(string mnishvneloba)
 	{
-		System.IO.StreamWriter file = new System.IO.StreamWriter((("saves/" + chooseprofile.selectedSlot)) + ".qoqi");
+		System.IO.StreamWriter file = new System.IO.StreamWriter("saves/" + chooseprofile.selectedSlot + ".qoqi");
 		file.WriteLine(this.stringToEdit);
 		file.WriteLine(0);
 		file.WriteLine(0);
@@ -83,6 +83,6 @@ public class sheqmna : MonoBehaviour
 	}
 	public void Main()
 	{
-		xpozicia = (Screen.width/2 - 85);
+		xpozicia = Screen.width / 2 - 85;
 	}
 }

@@ -24,30 +24,30 @@ public class tivtiva : MonoBehaviour
 			this.dro += Time.deltaTime;
 			if (this.dro >= 0.1)
 			{
-				if (!(RuntimeServices.ToBool(((Component)this).gameObject.GetComponent(typeof(Rigidbody)))))
+				if (!this.gameObject.GetComponent(typeof(Rigidbody)))
 				{
-					((Component)this).gameObject.AddComponent(typeof(Rigidbody));
-					((Component)this).gameObject.rigidbody.mass = masa;
-					RuntimeServices.SetProperty(((Component)this).gameObject.GetComponent("Floater"), "enabled", true);
+					this.gameObject.AddComponent(typeof(Rigidbody));
+					this.gameObject.rigidbody.mass = masa;
+					this.gameObject.GetComponent<Floater>().enabled = true;
 				}
 				this.dro = 0;
 				this.chartva = false;
 				this.chavardnili = true;
 			}
 		}
-		if (GameControl.deathPending && ((Component)this).gameObject.transform.position != this.pozicia && this.pozicia != Vector3.zero)
+		if (GameControl.deathPending && this.gameObject.transform.position != this.pozicia && this.pozicia != Vector3.zero)
 		{
-			((Component)this).gameObject.transform.rotation = this.poziciar;
-			((Component)this).gameObject.transform.position = this.pozicia;
-			RuntimeServices.SetProperty(((Component)this).gameObject.GetComponent("Floater"), "enabled", false);
-			UnityEngine.MonoBehaviour.Destroy(((Component)this).rigidbody);
+			this.gameObject.transform.rotation = this.poziciar;
+			this.gameObject.transform.position = this.pozicia;
+			this.gameObject.GetComponent<Floater>().enabled = false;
+			UnityEngine.Object.Destroy(this.rigidbody);
 			this.chavardnili = false;
 		}
 	}
 
 	public void OnCollisionEnter(Collision obieqti)
 	{
-		if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(obieqti.gameObject, "tag"), "burti"))
+		if (obieqti.gameObject.tag == "burti")
 		{
 			this.chartva = true;
 		}
@@ -55,7 +55,7 @@ public class tivtiva : MonoBehaviour
 
 	public void Main()
 	{
-		this.pozicia = ((Component)this).gameObject.transform.position;
-		this.poziciar = ((Component)this).gameObject.transform.rotation;
+		this.pozicia = this.gameObject.transform.position;
+		this.poziciar = this.gameObject.transform.rotation;
 	}
 }

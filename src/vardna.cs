@@ -23,29 +23,29 @@ public class vardna : MonoBehaviour
 			this.dro += Time.deltaTime;
 			if (this.dro >= 0.5)
 			{
-				if (!(RuntimeServices.ToBool(((Component)this).gameObject.GetComponent(typeof(Rigidbody)))))
+				if (!this.gameObject.GetComponent(typeof(Rigidbody)))
 				{
-					((Component)this).gameObject.AddComponent(typeof(Rigidbody));
+					this.gameObject.AddComponent(typeof(Rigidbody));
 				}
-				RuntimeServices.SetProperty(((Component)this).gameObject.collider, "isTrigger", true);
+				this.gameObject.collider.isTrigger = true;
 				this.dro = 0;
 				this.chartva = false;
 				this.chavardnili = true;
 			}
 		}
-		if (GameControl.deathPending && ((Component)this).gameObject.transform.position != this.pozicia && this.pozicia != Vector3.zero)
+		if (GameControl.deathPending && this.gameObject.transform.position != this.pozicia && this.pozicia != Vector3.zero)
 		{
-			((Component)this).gameObject.transform.rotation = this.poziciar;
-			((Component)this).gameObject.transform.position = this.pozicia;
-			UnityEngine.MonoBehaviour.Destroy(((Component)this).rigidbody);
-			RuntimeServices.SetProperty(((Component)this).gameObject.collider, "isTrigger", false);
+			this.gameObject.transform.rotation = this.poziciar;
+			this.gameObject.transform.position = this.pozicia;
+			UnityEngine.Object.Destroy(this.rigidbody);
+			this.gameObject.collider.isTrigger = false;
 			this.chavardnili = false;
 		}
 	}
 
 	public void OnCollisionEnter(Collision obieqti)
 	{
-		if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(obieqti.gameObject, "tag"), "burti"))
+		if (obieqti.gameObject.tag == "burti")
 		{
 			this.chartva = true;
 		}
@@ -53,7 +53,7 @@ public class vardna : MonoBehaviour
 
 	public void Main()
 	{
-		this.pozicia = ((Component)this).gameObject.transform.position;
-		this.poziciar = ((Component)this).gameObject.transform.rotation;
+		this.pozicia = this.gameObject.transform.position;
+		this.poziciar = this.gameObject.transform.rotation;
 	}
 }

@@ -24,28 +24,28 @@ public class vardna2 : MonoBehaviour
 			this.dro += Time.deltaTime;
 			if (this.dro >= 0.1)
 			{
-				if (!(RuntimeServices.ToBool(((Component)this).gameObject.GetComponent(typeof(Rigidbody)))))
+				if (!this.gameObject.GetComponent(typeof(Rigidbody)))
 				{
-					((Component)this).gameObject.AddComponent(typeof(Rigidbody));
-					((Component)this).gameObject.rigidbody.mass = masa;
+					this.gameObject.AddComponent(typeof(Rigidbody));
+					this.gameObject.rigidbody.mass = masa;
 				}
 				this.dro = 0;
 				this.chartva = false;
 				this.chavardnili = true;
 			}
 		}
-		if (GameControl.deathPending && ((Component)this).gameObject.transform.position != this.pozicia && this.pozicia != Vector3.zero)
+		if (GameControl.deathPending && this.gameObject.transform.position != this.pozicia && this.pozicia != Vector3.zero)
 		{
-			((Component)this).gameObject.transform.rotation = this.poziciar;
-			((Component)this).gameObject.transform.position = this.pozicia;
-			UnityEngine.MonoBehaviour.Destroy(((Component)this).rigidbody);
+			this.gameObject.transform.rotation = this.poziciar;
+			this.gameObject.transform.position = this.pozicia;
+			UnityEngine.Object.Destroy(this.rigidbody);
 			this.chavardnili = false;
 		}
 	}
 
 	public void OnCollisionEnter(Collision obieqti)
 	{
-		if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(obieqti.gameObject, "tag"), "burti"))
+		if (obieqti.gameObject.tag == "burti")
 		{
 			this.chartva = true;
 		}
@@ -53,7 +53,7 @@ public class vardna2 : MonoBehaviour
 
 	public void Main()
 	{
-		this.pozicia = ((Component)this).gameObject.transform.position;
-		this.poziciar = ((Component)this).gameObject.transform.rotation;
+		this.pozicia = this.gameObject.transform.position;
+		this.poziciar = this.gameObject.transform.rotation;
 	}
 }

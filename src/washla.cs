@@ -25,10 +25,10 @@ public class washla : MonoBehaviour
 		{
 			Debug.Log("StartMenuGUI : GUI Skin object missing!");
 		}
-		GUI.Label(new Rect(xpozicia + 190, ((float)Screen.height) - Screen.height * 0.58f, 170, 30), "ARE YOU SURE?", "sure");
-		if (GUI.Button(new Rect(xpozicia + 190, ((float)Screen.height) - Screen.height * 0.517f, 80, 40), "Yes"))
+		GUI.Label(new Rect(xpozicia + 190, Screen.height - Screen.height * 0.58f, 170, 30), "ARE YOU SURE?", "sure");
+		if (GUI.Button(new Rect(xpozicia + 190, Screen.height - Screen.height * 0.517f, 80, 40), "Yes"))
 		{
-			System.IO.StreamReader stream = new System.IO.StreamReader((("saves/" + chooseprofile.selectedSlot)) + ".qoqi");
+			System.IO.StreamReader stream = new System.IO.StreamReader("saves/" + chooseprofile.selectedSlot + ".qoqi");
 			string prof = stream.ReadLine();
 			stream.Close();
 			if(prof == profil.text)
@@ -37,24 +37,24 @@ public class washla : MonoBehaviour
 				profileWriter.WriteLine("Profile is not choosen");
 				profileWriter.Close();
 			}
-			System.IO.StreamWriter filer = new System.IO.StreamWriter((("saves/" + chooseprofile.selectedSlot)) + ".qoqi");
+			System.IO.StreamWriter filer = new System.IO.StreamWriter("saves/" + chooseprofile.selectedSlot + ".qoqi");
 			filer.WriteLine("Empty");
 			filer.WriteLine(0);
 			filer.WriteLine(0);
 			filer.WriteLine(0);
 			filer.Close();
-			UnityRuntimeServices.Invoke(((Component)this).GetComponent(typeof(chooseprofile)), "Start", new object[0], typeof(MonoBehaviour));
-			((Behaviour)this).enabled = false;
-			((Behaviour)this.slectedprofile).enabled = false;
+			this.GetComponent<chooseprofile>().Start();
+			this.enabled = false;
+			this.slectedprofile.enabled = false;
 		}
-		if (GUI.Button(new Rect(xpozicia + 280, ((float)Screen.height) - Screen.height * 0.517f, 80, 40), "No"))
+		if (GUI.Button(new Rect(xpozicia + 280, Screen.height - Screen.height * 0.517f, 80, 40), "No"))
 		{
-			((Behaviour)this).enabled = false;
+			this.enabled = false;
 		}
 	}
 
 	public void Main()
 	{
-		xpozicia = (Screen.width/2 - 85);
+		xpozicia = Screen.width / 2 - 85;
 	}
 }
