@@ -1,8 +1,5 @@
-// Stand-in for the UnityScript runtime library that the converted scripts in src/ call: the growing Array and
-// UnityRuntimeServices.Invoke, which hands on to the real Boo runtime (NuGet Boo.Lang).
-using System;
+// Stand-in for the UnityScript runtime library that the converted scripts in src/ call: the growing Array.
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 
 namespace UnityScript.Lang
 {
@@ -23,10 +20,5 @@ namespace UnityScript.Lang
 
         public int length => items.Count;
         public void Push(object value) => items.Add(value);
-    }
-
-    public static class UnityRuntimeServices
-    {
-        public static object Invoke(object target, string name, object[] args, Type scriptBaseType) => RuntimeServices.Invoke(target, name, args);
     }
 }
