@@ -14,8 +14,8 @@ public class MusicPlayer : MonoBehaviour
         if (!audio.isPlaying)
         {
             audio.loop = false;
-            int asdklean = (int)Mathf.Round(Random.Range(0.6f, 3.4f));
-            audio.clip = musikebi[asdklean];
+            int index = (int)Mathf.Round(Random.Range(0.6f, 3.4f));
+            audio.clip = musikebi[index];
 
             audio.Play();
         }

@@ -14,11 +14,9 @@ public class gashaveba : MonoBehaviour
 	{
 		float fadedAlpha;
 		Color fadedColor;
-		int minAlpha;
 		Color clampedFadedColor;
 		float darkenedAlpha;
 		Color darkenedColor;
-		int maxAlpha;
 		Color clampedDarkenedColor;
 		if (GameControl.ganateba)
 		{
@@ -30,9 +28,8 @@ public class gashaveba : MonoBehaviour
 			this.renderer.material.color = fadedColor;
 			if (this.renderer.material.color.a < 0)
 			{
-				minAlpha = 0;
 				clampedFadedColor = this.renderer.material.color;
-				clampedFadedColor.a = minAlpha;
+				clampedFadedColor.a = 0;
 				this.renderer.material.color = clampedFadedColor;
 			}
 		}
@@ -46,9 +43,8 @@ public class gashaveba : MonoBehaviour
 			this.renderer.material.color = darkenedColor;
 			if (this.renderer.material.color.a > 1)
 			{
-				maxAlpha = 1;
 				clampedDarkenedColor = this.renderer.material.color;
-				clampedDarkenedColor.a = maxAlpha;
+				clampedDarkenedColor.a = 1;
 				this.renderer.material.color = clampedDarkenedColor;
 			}
 		}

@@ -137,7 +137,7 @@ public class gui : UnityEngine.MonoBehaviour
 		this.drotextura.GetComponent<UnityEngine.GUIText>().enabled = false;
 		this.kristback.GetComponent<UnityEngine.GUITexture>().enabled = false;
 		this.droback.GetComponent<UnityEngine.GUITexture>().enabled = false;
-		if (!(UnityEngine.Application.loadedLevel == 13))
+		if (UnityEngine.Application.loadedLevel != 13)
 		{
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(checked(this.xpozicia - 100), UnityEngine.Screen.height - UnityEngine.Screen.height * 0.3f, 170, 35), "NEXT LEVEL"))
 			{

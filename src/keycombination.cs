@@ -21,7 +21,7 @@ public class keycombination : UnityEngine.MonoBehaviour
 		if (UnityEngine.Input.GetKeyDown((string)this.paroli[this.index]))
 		{
 			this.index = checked(this.index + 1);
-			if ((this.index == this.paroli.length))
+			if (this.index == this.paroli.length)
 			{
 				UnityEngine.Application.LoadLevel(15);
 				this.index = 0;
